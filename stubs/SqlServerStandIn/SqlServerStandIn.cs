@@ -101,7 +101,7 @@ namespace SqlServerStandIn
         /// <summary>
         /// T-SQL that SQLite lacks: DELETE without FROM, SCOPE_IDENTITY() and IDENTITY keys.
         /// </summary>
-        public static string Translate(string sSql)
+        private static string Translate(string sSql)
         {
             sSql = Regex.Replace(sSql, @"\bdelete\s+(?!from\b)", "delete from ", RegexOptions.IgnoreCase);
             sSql = Regex.Replace(sSql, @"\bscope_identity\s*\(\s*\)", "last_insert_rowid()", RegexOptions.IgnoreCase);
