@@ -130,10 +130,10 @@ namespace SqlServerStandIn
                             WriteLoginResponse(oOut);
                             break;
                         case SqlBatch:
-                            Execute(oOut, oDb, Encoding.Unicode.GetString(aMessage, HeadersLength(aMessage), aMessage.Length - HeadersLength(aMessage)), new List<SqliteParameter>(), false);
+                            Execute(oOut, oDb, Encoding.Unicode.GetString(Body(aMessage)), new List<SqliteParameter>(), false);
                             break;
                         case Rpc:
-                            ExecuteRpc(oOut, oDb, new BinaryReader(new MemoryStream(aMessage, HeadersLength(aMessage), aMessage.Length - HeadersLength(aMessage)), Encoding.Unicode));
+                            ExecuteRpc(oOut, oDb, new BinaryReader(new MemoryStream(Body(aMessage)), Encoding.Unicode));
                             break;
                         default:
                             continue;
@@ -209,11 +209,12 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// SQL batches and RPC requests start with ALL_HEADERS, whose first DWORD is its length.
+        /// What follows ALL_HEADERS, which SQL batches and RPC requests start with and whose first
+        /// DWORD is its length.
         /// </summary>
-        private static int HeadersLength(byte[] aMessage)
+        private static byte[] Body(byte[] aMessage)
         {
-            return BitConverter.ToInt32(aMessage, 0);
+            return aMessage.Skip(BitConverter.ToInt32(aMessage, 0)).ToArray();
         }
 
         private static void WritePreLoginResponse(BinaryWriter oOut)

@@ -23,24 +23,10 @@ namespace Gen834X220Tests
             return File.ReadAllText(sFile).Split(new[] { '~' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
-        private static void AddRecords(int nCount)
-        {
-            Database.Clear();
-            Ui.Run(() =>
-            {
-                frmAddRec oAddRec = new frmAddRec();
-                oAddRec.Show();
-                for (int i = 0; i < nCount; i++)
-                {
-                    Ui.Click(oAddRec, "btnAddRec");
-                }
-            });
-        }
-
         [Fact]
         public void GenerateWritesAnInterchangePerRecordWithCountedTrailers()
         {
-            AddRecords(2);
+            Ui.AddRecords(2);
             string[] aSegments = Generate();
 
             Assert.Equal(2, aSegments.Count(sSegment => sSegment.StartsWith("ISA*")));
@@ -81,7 +67,7 @@ namespace Gen834X220Tests
         [Fact]
         public void EmptyFieldsDropTheirSegmentsAndFilledOnesBringThemBack()
         {
-            AddRecords(1);
+            Ui.AddRecords(1);
             Database.Execute("update [834X220_Header] set N102_BrokerSalesName = @p0", "");
             Database.Execute("update [834X220_MemberDetail] set INS12_MemberIndividualDeathDate = @p0", "");
             string[] aSegments = Generate();

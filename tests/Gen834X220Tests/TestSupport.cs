@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using cSharp_Gen834X220A1;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -106,6 +107,23 @@ namespace Gen834X220Tests
                 throw new Exception("The UI thread failed", oError);
             }
             return nMessageBoxes;
+        }
+
+        /// <summary>
+        /// Empties the tables, then adds the sample record that many times through frmAddRec.
+        /// </summary>
+        public static void AddRecords(int nCount)
+        {
+            Database.Clear();
+            Run(() =>
+            {
+                frmAddRec oAddRec = new frmAddRec();
+                oAddRec.Show();
+                for (int i = 0; i < nCount; i++)
+                {
+                    Click(oAddRec, "btnAddRec");
+                }
+            });
         }
 
         public static void Click(Form oForm, string sButton)

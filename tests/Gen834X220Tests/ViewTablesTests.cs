@@ -10,13 +10,7 @@ namespace Gen834X220Tests
         [Fact]
         public void ViewTablesShowsEachTableInItsGrid()
         {
-            Database.Clear();
-            Ui.Run(() =>
-            {
-                frmAddRec oAddRec = new frmAddRec();
-                oAddRec.Show();
-                Ui.Click(oAddRec, "btnAddRec");
-            });
+            Ui.AddRecords(1);
 
             Ui.Run(() =>
             {
