@@ -64,7 +64,7 @@ namespace cSharp_Gen834X220A1
 		/// <summary>
 		/// Every query shares the single connection opened below and runs in the order listed; if
 		/// any Fill throws, for example because a table is absent, the exception leaves this
-		/// handler, the later grids stay unbound and the Close at the end is not reached.
+		/// handler, the later grids stay unbound and the finally block still closes the connection.
 		/// </summary>
 		private void frmViewTables_Load(object sender, System.EventArgs e)
 		{
@@ -74,112 +74,117 @@ namespace cSharp_Gen834X220A1
 			// call.
 			myConnection.Open();
 
-			//------------ Interchange SQL ---------------------------------
-			SqlDataAdapter myCommand1 = new SqlDataAdapter("select * from [InterchangeOutbound]", myConnection);
-			DataSet dsI = new DataSet("dsInterchange");
-			// Fill creates a table named dsInterchange inside the DataSet, and the lookup on the
-			// next line must use the same name, otherwise it returns null and the grid stays
-			// empty; an empty result still binds a table, showing column headers and no rows.
-			myCommand1.Fill(dsI, "dsInterchange");
-			dgvInterchange.DataSource = dsI.Tables["dsInterchange"];
+			try
+			{
+				//------------ Interchange SQL ---------------------------------
+				SqlDataAdapter myCommand1 = new SqlDataAdapter("select * from [InterchangeOutbound]", myConnection);
+				DataSet dsI = new DataSet("dsInterchange");
+				// Fill creates a table named dsInterchange inside the DataSet, and the lookup on the
+				// next line must use the same name, otherwise it returns null and the grid stays
+				// empty; an empty result still binds a table, showing column headers and no rows.
+				myCommand1.Fill(dsI, "dsInterchange");
+				dgvInterchange.DataSource = dsI.Tables["dsInterchange"];
 
-			//---------------- Group  SQL ---------------------------------
-			SqlDataAdapter myCommand2 = new SqlDataAdapter("select * from [FunctionalGroupOutbound]", myConnection);
-			DataSet dsG = new DataSet("dsGroup");
-			myCommand2.Fill(dsG, "dsGroup");
-			dgvGroup.DataSource = dsG.Tables["dsGroup"];
+				//---------------- Group  SQL ---------------------------------
+				SqlDataAdapter myCommand2 = new SqlDataAdapter("select * from [FunctionalGroupOutbound]", myConnection);
+				DataSet dsG = new DataSet("dsGroup");
+				myCommand2.Fill(dsG, "dsGroup");
+				dgvGroup.DataSource = dsG.Tables["dsGroup"];
 
-			//---------------- Header Sql -------------------------------------
-			SqlDataAdapter myCommand3 = new SqlDataAdapter("select * from [834X220_Header]", myConnection);
-			// The square brackets in the query above are needed because these table names start
-			// with a digit, which SQL Server does not accept as a plain identifier.
-			DataSet dsH = new DataSet("dsHeader");
-			myCommand3.Fill(dsH, "dsHeader");
-			dgvHeader.DataSource = dsH.Tables["dsHeader"];
+				//---------------- Header Sql -------------------------------------
+				SqlDataAdapter myCommand3 = new SqlDataAdapter("select * from [834X220_Header]", myConnection);
+				// The square brackets in the query above are needed because these table names start
+				// with a digit, which SQL Server does not accept as a plain identifier.
+				DataSet dsH = new DataSet("dsHeader");
+				myCommand3.Fill(dsH, "dsHeader");
+				dgvHeader.DataSource = dsH.Tables["dsHeader"];
 
-			//--------------- Member Detail ---------------------------------
-			SqlDataAdapter myCommand4 = new SqlDataAdapter("select * from [834X220_MemberDetail]", myConnection);
-			DataSet dsMD = new DataSet("dsMemberDetail");
-			myCommand4.Fill(dsMD, "dsMemberDetail");
-			// Each grid has its own DataSet, so the tables carry no relations to one another, and
-			// each grid generates its columns from whatever select * returns.
-			dgvMemberDetail.DataSource = dsMD.Tables["dsMemberDetail"];
+				//--------------- Member Detail ---------------------------------
+				SqlDataAdapter myCommand4 = new SqlDataAdapter("select * from [834X220_MemberDetail]", myConnection);
+				DataSet dsMD = new DataSet("dsMemberDetail");
+				myCommand4.Fill(dsMD, "dsMemberDetail");
+				// Each grid has its own DataSet, so the tables carry no relations to one another, and
+				// each grid generates its columns from whatever select * returns.
+				dgvMemberDetail.DataSource = dsMD.Tables["dsMemberDetail"];
 
-			//--------------- File Efftive Dates ---------------------------------
-			SqlDataAdapter myCommand5 = new SqlDataAdapter("select * from [834X220_FileEffectiveDates]", myConnection);
-			DataSet dsFED = new DataSet("dsFileEffectiveDates");
-			myCommand5.Fill(dsFED, "dsFileEffectiveDates");
-			dgvFileEffectiveDates.DataSource = dsFED.Tables["dsFileEffectiveDates"];
+				//--------------- File Efftive Dates ---------------------------------
+				SqlDataAdapter myCommand5 = new SqlDataAdapter("select * from [834X220_FileEffectiveDates]", myConnection);
+				DataSet dsFED = new DataSet("dsFileEffectiveDates");
+				myCommand5.Fill(dsFED, "dsFileEffectiveDates");
+				dgvFileEffectiveDates.DataSource = dsFED.Tables["dsFileEffectiveDates"];
 
-			//---------------- Member Supplement Id ---------------------------------
-			SqlDataAdapter myCommand6 = new SqlDataAdapter("select * from [834X220_MemberSupplementId]", myConnection);
-			DataSet dsMSI = new DataSet("dsMemberSupplementId");
-			myCommand6.Fill(dsMSI, "dsMemberSupplementId");
-			dgvMemberSupplementId.DataSource = dsMSI.Tables["dsMemberSupplementId"];
+				//---------------- Member Supplement Id ---------------------------------
+				SqlDataAdapter myCommand6 = new SqlDataAdapter("select * from [834X220_MemberSupplementId]", myConnection);
+				DataSet dsMSI = new DataSet("dsMemberSupplementId");
+				myCommand6.Fill(dsMSI, "dsMemberSupplementId");
+				dgvMemberSupplementId.DataSource = dsMSI.Tables["dsMemberSupplementId"];
 
-			//--------------- Member Level Dates -------------------------------
-			SqlDataAdapter myCommand7 = new SqlDataAdapter("select * from [834X220_MemberLevelDates]", myConnection);
-			DataSet dsMLD = new DataSet("dsMemberLevelDates");
-			myCommand7.Fill(dsMLD, "dsMemberLevelDates");
-			dgvMemberLevelDates.DataSource = dsMLD.Tables["dsMemberLevelDates"];
+				//--------------- Member Level Dates -------------------------------
+				SqlDataAdapter myCommand7 = new SqlDataAdapter("select * from [834X220_MemberLevelDates]", myConnection);
+				DataSet dsMLD = new DataSet("dsMemberLevelDates");
+				myCommand7.Fill(dsMLD, "dsMemberLevelDates");
+				dgvMemberLevelDates.DataSource = dsMLD.Tables["dsMemberLevelDates"];
 
-			//---------------- Member Employer School -------------------------------------
-			SqlDataAdapter myCommand8 = new SqlDataAdapter("select * from [834X220_MemberEmployerSchool]", myConnection);
-			DataSet dsMES = new DataSet("dsMemberEmployerSchool");
-			myCommand8.Fill(dsMES, "dsMemberEmployerSchool");
-			dgvMemberEmployerSchool.DataSource = dsMES.Tables["dsMemberEmployerSchool"];
+				//---------------- Member Employer School -------------------------------------
+				SqlDataAdapter myCommand8 = new SqlDataAdapter("select * from [834X220_MemberEmployerSchool]", myConnection);
+				DataSet dsMES = new DataSet("dsMemberEmployerSchool");
+				myCommand8.Fill(dsMES, "dsMemberEmployerSchool");
+				dgvMemberEmployerSchool.DataSource = dsMES.Tables["dsMemberEmployerSchool"];
 
-			//---------------- Member Custodial Responsible Person -------------------------------------
-			SqlDataAdapter myCommand9 = new SqlDataAdapter("select * from [834X220_MemberCustodialResponsiblePerson]", myConnection);
-			DataSet dsMCRP = new DataSet("dsMemberCustodialResponsiblePerson");
-			myCommand9.Fill(dsMCRP, "dsMemberCustodialResponsiblePerson");
-			dgvMemberCustodialResponsiblePerson.DataSource = dsMCRP.Tables["dsMemberCustodialResponsiblePerson"];
+				//---------------- Member Custodial Responsible Person -------------------------------------
+				SqlDataAdapter myCommand9 = new SqlDataAdapter("select * from [834X220_MemberCustodialResponsiblePerson]", myConnection);
+				DataSet dsMCRP = new DataSet("dsMemberCustodialResponsiblePerson");
+				myCommand9.Fill(dsMCRP, "dsMemberCustodialResponsiblePerson");
+				dgvMemberCustodialResponsiblePerson.DataSource = dsMCRP.Tables["dsMemberCustodialResponsiblePerson"];
 
-			//---------------- Disability Info Sql -------------------------------------
-			SqlDataAdapter myCommand11 = new SqlDataAdapter("select * from [834X220_DisabilityInfo]", myConnection);
-			DataSet dsDI = new DataSet("dsDisabilityInfo");
-			myCommand11.Fill(dsDI, "dsDisabilityInfo");
-			dgvDisabilityInfo.DataSource = dsDI.Tables["dsDisabilityInfo"];
+				//---------------- Disability Info Sql -------------------------------------
+				SqlDataAdapter myCommand11 = new SqlDataAdapter("select * from [834X220_DisabilityInfo]", myConnection);
+				DataSet dsDI = new DataSet("dsDisabilityInfo");
+				myCommand11.Fill(dsDI, "dsDisabilityInfo");
+				dgvDisabilityInfo.DataSource = dsDI.Tables["dsDisabilityInfo"];
 
-			//---------------- Health Coverage Sql -------------------------------------
-			SqlDataAdapter myCommand12 = new SqlDataAdapter("select * from [834X220_HealthCoverage]", myConnection);
-			DataSet dsHC = new DataSet("dsHealthCoverage");
-			myCommand12.Fill(dsHC, "dsHealthCoverage");
-			dgvHealthCoverage.DataSource = dsHC.Tables["dsHealthCoverage"];
+				//---------------- Health Coverage Sql -------------------------------------
+				SqlDataAdapter myCommand12 = new SqlDataAdapter("select * from [834X220_HealthCoverage]", myConnection);
+				DataSet dsHC = new DataSet("dsHealthCoverage");
+				myCommand12.Fill(dsHC, "dsHealthCoverage");
+				dgvHealthCoverage.DataSource = dsHC.Tables["dsHealthCoverage"];
 
-			//---------------- ID Card Sql -------------------------------------
-			SqlDataAdapter myCommand13 = new SqlDataAdapter("select * from [834X220_IdCard]", myConnection);
-			DataSet dsIdc = new DataSet("dsIdCard");
-			myCommand13.Fill(dsIdc, "dsIdCard");
-			dgvIdCard.DataSource = dsIdc.Tables["dsIdCard"];
+				//---------------- ID Card Sql -------------------------------------
+				SqlDataAdapter myCommand13 = new SqlDataAdapter("select * from [834X220_IdCard]", myConnection);
+				DataSet dsIdc = new DataSet("dsIdCard");
+				myCommand13.Fill(dsIdc, "dsIdCard");
+				dgvIdCard.DataSource = dsIdc.Tables["dsIdCard"];
 
-			//---------------- Provider Info Sql -------------------------------------
-			SqlDataAdapter myCommand14 = new SqlDataAdapter("select * from [834X220_ProviderInfo]", myConnection);
-			DataSet dsPI = new DataSet("dsProviderInfo");
-			myCommand14.Fill(dsPI, "dsProviderInfo");
-			dgvProviderInfo.DataSource = dsPI.Tables["dsProviderInfo"];
+				//---------------- Provider Info Sql -------------------------------------
+				SqlDataAdapter myCommand14 = new SqlDataAdapter("select * from [834X220_ProviderInfo]", myConnection);
+				DataSet dsPI = new DataSet("dsProviderInfo");
+				myCommand14.Fill(dsPI, "dsProviderInfo");
+				dgvProviderInfo.DataSource = dsPI.Tables["dsProviderInfo"];
 
-			//---------------- Coordinated Benefits Sql -------------------------------------
-			SqlDataAdapter myCommand15 = new SqlDataAdapter("select * from [834X220_CoordinationBenefits]", myConnection);
-			DataSet dsCB = new DataSet("dsCoordinationBenefits");
-			myCommand15.Fill(dsCB, "dsCoordinationBenefits");
-			dgvCoordinationBenefits.DataSource = dsCB.Tables["dsCoordinationBenefits"];
+				//---------------- Coordinated Benefits Sql -------------------------------------
+				SqlDataAdapter myCommand15 = new SqlDataAdapter("select * from [834X220_CoordinationBenefits]", myConnection);
+				DataSet dsCB = new DataSet("dsCoordinationBenefits");
+				myCommand15.Fill(dsCB, "dsCoordinationBenefits");
+				dgvCoordinationBenefits.DataSource = dsCB.Tables["dsCoordinationBenefits"];
 
-			//---------------- COB Related Entity Sql -------------------------------------
-			SqlDataAdapter myCommand16 = new SqlDataAdapter("select * from [834X220_COB_RelatedEntity]", myConnection);
-			DataSet dsCOB = new DataSet("dsCOB_RelatedEntity");
-			myCommand16.Fill(dsCOB, "dsCOB_RelatedEntity");
-			dgvCOB_RelatedEntity.DataSource = dsCOB.Tables["dsCOB_RelatedEntity"];
+				//---------------- COB Related Entity Sql -------------------------------------
+				SqlDataAdapter myCommand16 = new SqlDataAdapter("select * from [834X220_COB_RelatedEntity]", myConnection);
+				DataSet dsCOB = new DataSet("dsCOB_RelatedEntity");
+				myCommand16.Fill(dsCOB, "dsCOB_RelatedEntity");
+				dgvCOB_RelatedEntity.DataSource = dsCOB.Tables["dsCOB_RelatedEntity"];
 
-			//---------------- Member Reporting Categories Sql -------------------------------------
-			SqlDataAdapter myCommand17 = new SqlDataAdapter("select * from [834X220_MemberReportingCategories]", myConnection);
-			DataSet dsMRC = new DataSet("dsMemberReportingCategories");
-			myCommand17.Fill(dsMRC, "dsMemberReportingCategories");
-			dgvMemberReportingCategories.DataSource = dsMRC.Tables["dsMemberReportingCategories"];
-
-			// The filled DataTables are disconnected copies, so the grids keep showing their rows
-			// after the connection closes.
-			myConnection.Close();
+				//---------------- Member Reporting Categories Sql -------------------------------------
+				SqlDataAdapter myCommand17 = new SqlDataAdapter("select * from [834X220_MemberReportingCategories]", myConnection);
+				DataSet dsMRC = new DataSet("dsMemberReportingCategories");
+				myCommand17.Fill(dsMRC, "dsMemberReportingCategories");
+				dgvMemberReportingCategories.DataSource = dsMRC.Tables["dsMemberReportingCategories"];
+			}
+			finally
+			{
+				// The filled DataTables are disconnected copies, so the grids keep showing their rows
+				// after the connection closes.
+				myConnection.Close();
+			}
 		}
 		/// <summary>
 		/// Disposing the form also disposes its child grids and labels through base.Dispose; the
