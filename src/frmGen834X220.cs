@@ -27,13 +27,11 @@ namespace cSharp_Gen834X220A1
             Edidev.FrameworkEDIx64.ediGroup oGroup = null;
             Edidev.FrameworkEDIx64.ediTransactionSet oTransactionSet = null;
 
-            var sApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-            
             string seffolder = ConfigurationManager.AppSettings["Seffolder"];
             string sefFile = ConfigurationManager.AppSettings["SefFile"];
             
             string E_Outbound = ConfigurationManager.AppSettings["EDI_Outbound"];
-            string oNewFile = "834_5010X220A1.X12";
+            string sNewFile = "834_5010X220A1.X12";
             try
             {
                 ediDocument.Set(ref oDoc, new ediDocument());
@@ -417,9 +415,9 @@ namespace cSharp_Gen834X220A1
                                 string sMemberSchool = "select * from [834X220_MemberEmployerSchool] where NM101_EntityIdentifierCode <> '36' and Detailkey = @Detailkey";
                                 SqlDataAdapter dasMSchool = new SqlDataAdapter(sMemberSchool, conn);
                                 dasMSchool.SelectCommand.Parameters.AddWithValue("@Detailkey", drDaMemberDetail["Detailkey"]);
-                                DataSet daMSchool = new DataSet("dsMemberSchool");
-                                dasMSchool.Fill(daMSchool, "dsMemberSchool");
-                                foreach (DataRow drSchool in daMSchool.Tables["dsMemberSchool"].Rows)
+                                DataSet dsMSchool = new DataSet("dsMemberSchool");
+                                dasMSchool.Fill(dsMSchool, "dsMemberSchool");
+                                foreach (DataRow drSchool in dsMSchool.Tables["dsMemberSchool"].Rows)
                                 {
                                     ediDataSegment.Set(ref oSegment, oTransactionSet.CreateDataSegment("INS\\NM1\\NM1"));
                                     oSegment.set_DataElementValue(1, 0, drSchool["NM101_EntityIdentifierCode"].ToString());
@@ -495,36 +493,36 @@ namespace cSharp_Gen834X220A1
                                 dasMResponsiblePerson.SelectCommand.Parameters.AddWithValue("@Detailkey", drDaMemberDetail["Detailkey"]);
                                 DataSet dsMResponsiblePerson = new DataSet("dsMemberResponsiblePerson");
                                 dasMResponsiblePerson.Fill(dsMResponsiblePerson, "dsMemberResponsiblePerson");
-                                foreach (DataRow drResponsiblePerso in dsMResponsiblePerson.Tables["dsMemberResponsiblePerson"].Rows)
+                                foreach (DataRow drResponsiblePerson in dsMResponsiblePerson.Tables["dsMemberResponsiblePerson"].Rows)
                                 {
                                     ediDataSegment.Set(ref oSegment, oTransactionSet.CreateDataSegment("INS\\NM1\\NM1"));
-                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerso["NM101_EntityIdentifierCode"].ToString());
-                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerso["NM102_EntityType_Qualifier"].ToString());
-                                    oSegment.set_DataElementValue(3, 0, drResponsiblePerso["NM103_NameLastOrganizationName"].ToString());
-                                    oSegment.set_DataElementValue(4, 0, drResponsiblePerso["NM104_NameFirst"].ToString());
-                                    oSegment.set_DataElementValue(5, 0, drResponsiblePerso["NM105_NameMiddle"].ToString());
-                                    oSegment.set_DataElementValue(6, 0, drResponsiblePerso["NM106_NamePrefix"].ToString());
-                                    oSegment.set_DataElementValue(7, 0, drResponsiblePerso["NM107_NameSuffix"].ToString());
-                                    oSegment.set_DataElementValue(8, 0, drResponsiblePerso["NM108_IdentificationCodeQlfr"].ToString());
-                                    oSegment.set_DataElementValue(9, 0, drResponsiblePerso["NM109_IdentificationCode"].ToString());
+                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerson["NM101_EntityIdentifierCode"].ToString());
+                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerson["NM102_EntityType_Qualifier"].ToString());
+                                    oSegment.set_DataElementValue(3, 0, drResponsiblePerson["NM103_NameLastOrganizationName"].ToString());
+                                    oSegment.set_DataElementValue(4, 0, drResponsiblePerson["NM104_NameFirst"].ToString());
+                                    oSegment.set_DataElementValue(5, 0, drResponsiblePerson["NM105_NameMiddle"].ToString());
+                                    oSegment.set_DataElementValue(6, 0, drResponsiblePerson["NM106_NamePrefix"].ToString());
+                                    oSegment.set_DataElementValue(7, 0, drResponsiblePerson["NM107_NameSuffix"].ToString());
+                                    oSegment.set_DataElementValue(8, 0, drResponsiblePerson["NM108_IdentificationCodeQlfr"].ToString());
+                                    oSegment.set_DataElementValue(9, 0, drResponsiblePerson["NM109_IdentificationCode"].ToString());
                                     ediDataSegment.Set(ref oSegment, oTransactionSet.CreateDataSegment("INS\\NM1\\PER"));
-                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerso["PER01_Contact_Function_Code"].ToString());
-                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerso["PER02_Name"].ToString());
-                                    oSegment.set_DataElementValue(3, 0, drResponsiblePerso["PER03_CommunicationNumberQlfr"].ToString());
-                                    oSegment.set_DataElementValue(4, 0, drResponsiblePerso["PER04_CommunicationNumber"].ToString());
-                                    oSegment.set_DataElementValue(5, 0, drResponsiblePerso["PER05_CommunicationNumberQlfr2"].ToString());
-                                    oSegment.set_DataElementValue(6, 0, drResponsiblePerso["PER06_CommunicationNumber2"].ToString());
-                                    oSegment.set_DataElementValue(7, 0, drResponsiblePerso["PER07_CommunicationNumberQlfr3"].ToString());
-                                    oSegment.set_DataElementValue(8, 0, drResponsiblePerso["PER08_CommunicationNumber3"].ToString());
+                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerson["PER01_Contact_Function_Code"].ToString());
+                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerson["PER02_Name"].ToString());
+                                    oSegment.set_DataElementValue(3, 0, drResponsiblePerson["PER03_CommunicationNumberQlfr"].ToString());
+                                    oSegment.set_DataElementValue(4, 0, drResponsiblePerson["PER04_CommunicationNumber"].ToString());
+                                    oSegment.set_DataElementValue(5, 0, drResponsiblePerson["PER05_CommunicationNumberQlfr2"].ToString());
+                                    oSegment.set_DataElementValue(6, 0, drResponsiblePerson["PER06_CommunicationNumber2"].ToString());
+                                    oSegment.set_DataElementValue(7, 0, drResponsiblePerson["PER07_CommunicationNumberQlfr3"].ToString());
+                                    oSegment.set_DataElementValue(8, 0, drResponsiblePerson["PER08_CommunicationNumber3"].ToString());
                                     ediDataSegment.Set(ref oSegment, oTransactionSet.CreateDataSegment("INS\\NM1\\N3"));
-                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerso["N301_Address1"].ToString());
-                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerso["N302_Address2"].ToString());
+                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerson["N301_Address1"].ToString());
+                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerson["N302_Address2"].ToString());
                                     ediDataSegment.Set(ref oSegment, oTransactionSet.CreateDataSegment("INS\\NM1\\N4"));
-                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerso["N401_City"].ToString());
-                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerso["N402_State"].ToString());
-                                    oSegment.set_DataElementValue(3, 0, drResponsiblePerso["N403_Zip"].ToString());
-                                    oSegment.set_DataElementValue(4, 0, drResponsiblePerso["N404_CountryCode"].ToString());
-                                    oSegment.set_DataElementValue(7, 0, drResponsiblePerso["N407_CountrySubdivisionCode"].ToString());
+                                    oSegment.set_DataElementValue(1, 0, drResponsiblePerson["N401_City"].ToString());
+                                    oSegment.set_DataElementValue(2, 0, drResponsiblePerson["N402_State"].ToString());
+                                    oSegment.set_DataElementValue(3, 0, drResponsiblePerson["N403_Zip"].ToString());
+                                    oSegment.set_DataElementValue(4, 0, drResponsiblePerson["N404_CountryCode"].ToString());
+                                    oSegment.set_DataElementValue(7, 0, drResponsiblePerson["N407_CountrySubdivisionCode"].ToString());
                                 }
 
                                 if (drDaMemberDetail["NM103_MemberDropOffLocationLastName"].ToString().Trim() != "" || drDaMemberDetail["N301_MemberDropOffLocationAddress"].ToString().Trim() != "")
@@ -879,7 +877,7 @@ namespace cSharp_Gen834X220A1
                     }
                 }
                 MessageBox.Show(oDoc.GetEdiString());
-                oDoc.Save(E_Outbound + oNewFile);
+                oDoc.Save(E_Outbound + sNewFile);
             }
             finally
             {
