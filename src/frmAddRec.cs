@@ -139,9 +139,8 @@ namespace cSharp_Gen834X220A1
 
             try
             {
-                //Interchane
-                string sSql = "";
-                sSql = @"INSERT INTO [InterchangeOutbound] (ISA01_AuthorizationInfoQlfr, ISA02_AuthorizationInfo, ISA03_SecurityInfoQlfr,
+                //Interchange
+                string sSql = @"INSERT INTO [InterchangeOutbound] (ISA01_AuthorizationInfoQlfr, ISA02_AuthorizationInfo, ISA03_SecurityInfoQlfr,
                             ISA04_SecurityInfo, ISA05_SenderIdQlfr, ISA06_SenderId, ISA07_ReceiverIdQlfr, ISA08_ReceiverId, ISA09_Date, 
                             ISA10_Time, ISA11_RepetitionSeparator, ISA12_ControlVersionNumber, ISA13_ControlNumber, 
                             ISA14_AcknowledgmentRequested, ISA15_UsageIndicator, ISA16_ComponentElementSeparator) 
