@@ -107,7 +107,7 @@ namespace cSharp_Gen834X220A1
 				// each grid generates its columns from whatever select * returns.
 				dgvMemberDetail.DataSource = dsMD.Tables["dsMemberDetail"];
 
-				//--------------- File Efftive Dates ---------------------------------
+				//--------------- File Effective Dates ---------------------------------
 				SqlDataAdapter myCommand5 = new SqlDataAdapter("select * from [834X220_FileEffectiveDates]", myConnection);
 				DataSet dsFED = new DataSet("dsFileEffectiveDates");
 				myCommand5.Fill(dsFED, "dsFileEffectiveDates");
